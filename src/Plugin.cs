@@ -78,6 +78,10 @@ namespace SeedBed {
       return configEntry;
     }
 
+    // .NET holds a running FileSystemWatcher only weakly, so the plug-in keeps it: once collected, it
+    // would stop raising the reloads.
+    private FileSystemWatcher _configWatcher = null!;
+
     // For Config File changes
     private void ConfigWatcher() {
       var fileSystemWatcher = new FileSystemWatcher(Paths.ConfigPath, configFileName);
@@ -89,6 +93,7 @@ namespace SeedBed {
       // from a thread-pool thread.
       fileSystemWatcher.SynchronizingObject = ThreadingHelper.SynchronizingObject;
       fileSystemWatcher.EnableRaisingEvents = true;
+      _configWatcher = fileSystemWatcher;
     }
 
     private void OnConfigChanged(object sender, FileSystemEventArgs e) {
@@ -158,6 +163,9 @@ namespace SeedBed {
       [HarmonyPostfix]
       [HarmonyPatch(typeof(SeedBed.Functions.Germination), "GetItemConversion")]
       private static void GetItemConversion_Postfix(SeedBed.Functions.Germination.ItemConversion __result) {
+        // GetItemConversion returns null for an empty or unknown name, and its callers handle that.
+        if (__result == null) return;
+
         // Each call adds another handler that is never removed, so changing Produced Amount
         // updates every ItemConversion this method has ever returned.
         _producedItems.SettingChanged += (object _, EventArgs _) => {
