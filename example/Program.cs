@@ -106,9 +106,9 @@ namespace SeedBed.Example
 					Console.WriteLine(s_bed!.Interact(s_player, false, false));
 					break;
 				}
-				case "useitem" when words.Length == 2 && HasBed():
+				case "useitem" when words.Length == 2:
 				{
-					if (FindItem(words[1]) is { } prefab)
+					if (HasBed() && FindItem(words[1]) is { } prefab)
 					{
 						ItemDrop.ItemData? stack = s_player.GetInventory().GetAllItems().FirstOrDefault(i => i.m_dropPrefab == prefab);
 						Console.WriteLine(stack == null ? $"You have no {words[1]}" : s_bed!.UseItem(s_player, stack).ToString());

@@ -136,7 +136,6 @@ namespace SeedBed.Tests
 			Germination germinating = Planted("CarrotSeeds");
 			Germination ready = Planted("Onion");
 			Germination empty = Build();
-			Wait(2f);
 			Age(ready, TimeSpan.FromSeconds(4001));
 
 			germinating.GetComponent<WearNTear>().Destroy();

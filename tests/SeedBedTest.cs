@@ -19,7 +19,7 @@ namespace SeedBed.Tests
 	/// already holds a kept value and one out of range, the plug-in added to a GameObject, then the world
 	/// started and its ZNetScene woken.
 	/// </summary>
-	public sealed class PluginFixture
+	public sealed class PluginFixture : IDisposable
 	{
 		public PluginFixture()
 		{
@@ -34,6 +34,8 @@ namespace SeedBed.Tests
 		}
 
 		public string ConfigFile { get; }
+
+		public void Dispose() => Directory.Delete(Path.GetDirectoryName(Paths.ConfigPath)!, true);
 
 		public string LoadedFile { get; private set; } = "";
 
