@@ -44,13 +44,7 @@ namespace BepInEx
 
 		public BepInDependency(string DependencyGUID, DependencyFlags Flags = DependencyFlags.HardDependency)
 		{
-			this.DependencyGUID = DependencyGUID;
-			this.Flags = Flags;
 		}
-
-		public string DependencyGUID { get; }
-
-		public DependencyFlags Flags { get; }
 	}
 
 	public class PluginInfo
@@ -153,9 +147,6 @@ namespace BepInEx.Logging
 	public enum LogLevel
 	{
 		Error = 2,
-		Warning = 4,
-		Message = 8,
-		Info = 16,
 		Debug = 32
 	}
 

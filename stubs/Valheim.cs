@@ -247,7 +247,6 @@ public class MessageHud
 {
 	public enum MessageType
 	{
-		TopLeft = 1,
 		Center = 2
 	}
 }
