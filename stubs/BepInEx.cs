@@ -74,7 +74,7 @@ namespace BepInEx
 		protected BaseUnityPlugin()
 		{
 			BepInPlugin metadata = GetType().GetCustomAttribute<BepInPlugin>();
-			Config = new ConfigFile(Path.Combine(Paths.ConfigPath, metadata.GUID + ".cfg"), false, metadata);
+			Config = new ConfigFile(Path.Combine(Paths.ConfigPath, metadata.GUID + ".cfg"), metadata);
 		}
 
 		public ConfigFile Config { get; }
@@ -324,17 +324,13 @@ namespace BepInEx.Configuration
 		private bool m_loading;
 		private bool m_changedWhileLoading;
 
-		public ConfigFile(string configPath, bool saveOnInit, BepInPlugin ownerMetadata)
+		public ConfigFile(string configPath, BepInPlugin ownerMetadata)
 		{
 			ConfigFilePath = configPath;
 			m_owner = ownerMetadata;
 			if (File.Exists(configPath))
 			{
 				Reload();
-			}
-			else if (saveOnInit)
-			{
-				Save();
 			}
 		}
 
@@ -351,10 +347,6 @@ namespace BepInEx.Configuration
 			lock (m_ioLock)
 			{
 				ConfigDefinition definition = new ConfigDefinition(section, key);
-				if (m_entries.FirstOrDefault(e => e.Definition.Equals(definition)) is ConfigEntry<T> existing)
-				{
-					return existing;
-				}
 				ConfigEntry<T> entry = new ConfigEntry<T>(this, definition, defaultValue, configDescription);
 				m_entries.Add(entry);
 				if (m_orphans.TryGetValue(definition, out string text))
@@ -420,12 +412,9 @@ namespace BepInEx.Configuration
 			lock (m_ioLock)
 			{
 				StringBuilder text = new StringBuilder();
-				if (m_owner != null)
-				{
-					text.AppendLine($"## Settings file was created by plugin {m_owner.Name} v{m_owner.Version}");
-					text.AppendLine($"## Plugin GUID: {m_owner.GUID}");
-					text.AppendLine();
-				}
+				text.AppendLine($"## Settings file was created by plugin {m_owner.Name} v{m_owner.Version}");
+				text.AppendLine($"## Plugin GUID: {m_owner.GUID}");
+				text.AppendLine();
 				IEnumerable<string> sections = m_entries.Select(e => e.Definition.Section).Concat(m_orphans.Keys.Select(d => d.Section)).Distinct().OrderBy(s => s, StringComparer.Ordinal);
 				foreach (string section in sections)
 				{
