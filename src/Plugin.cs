@@ -6,6 +6,7 @@ using ServerSync;
 using System.Collections.Generic;
 using System.IO;
 using System.Reflection;
+using System.Runtime.CompilerServices;
 using System;
 using UnityEngine;
 using SeedBed.Functions;
@@ -155,6 +156,9 @@ namespace SeedBed {
     #region HARMONY_EDITS
     [HarmonyPatch]
     private static class Patches {
+      // The conversions that already have a Produced Amount handler, held weakly.
+      private static readonly ConditionalWeakTable<SeedBed.Functions.Germination.ItemConversion, EventHandler> _followedConversions = new();
+
       [HarmonyPostfix]
       [HarmonyPatch(typeof(ZNetScene), "Awake")]
       private static void Awake_Postfix(ZNetScene __instance) => SetupPrefabs.SetCollector(__instance);
@@ -166,11 +170,19 @@ namespace SeedBed {
         // GetItemConversion returns null for an empty or unknown name, and its callers handle that.
         if (__result == null) return;
 
-        // Each call adds another handler that is never removed, so changing Produced Amount
-        // updates every ItemConversion this method has ever returned.
-        _producedItems.SettingChanged += (object _, EventArgs _) => {
-          __result.m_producedItems = _producedItems.Value;
-        };
+        // The first call for a conversion adds one handler, so changing Produced Amount updates every
+        // ItemConversion this method has returned. It holds the conversion weakly and removes itself
+        // at the first change after the conversion is gone.
+        if (!_followedConversions.TryGetValue(__result, out _)) {
+          var followed = new WeakReference<SeedBed.Functions.Germination.ItemConversion>(__result);
+          EventHandler handler = null!;
+          handler = (object _, EventArgs _) => {
+            if (followed.TryGetTarget(out var conversion)) conversion.m_producedItems = _producedItems.Value;
+            else _producedItems.SettingChanged -= handler;
+          };
+          _followedConversions.Add(__result, handler);
+          _producedItems.SettingChanged += handler;
+        }
 
         // Applies the current value at once; the handler above only covers later changes to the
         // setting.

@@ -70,9 +70,16 @@ public class ZDO
 public class ZNetView : MonoBehaviour
 {
 	private ZDO m_zdo;
-	private readonly Dictionary<string, Delegate> m_rpcs = new Dictionary<string, Delegate>();
+	private Dictionary<string, Delegate> m_rpcs;
 
-	private void Awake() => m_zdo = new ZDO();
+	/// <summary>
+	/// Each instance gets its own ZDO and RPC table; a clone would otherwise share the prefab's.
+	/// </summary>
+	private void Awake()
+	{
+		m_zdo = new ZDO();
+		m_rpcs = new Dictionary<string, Delegate>();
+	}
 
 	public ZDO GetZDO() => m_zdo;
 

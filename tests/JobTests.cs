@@ -160,6 +160,13 @@ namespace SeedBed.Tests
 			Plugin._producedItems.Value = 40;
 			Assert.Equal(40, conversion.m_producedItems);
 			Assert.Equal(40, bed.GetItemConversion("Flax")!.m_producedItems);
+
+			// Looking the same conversion up again adds no further handler.
+			Func<int> handlers = () => ((Delegate)AccessTools.Field(typeof(BepInEx.Configuration.ConfigEntry<int>), "SettingChanged").GetValue(Plugin._producedItems)!).GetInvocationList().Length;
+			int before = handlers();
+			bed.GetItemConversion("Carrot");
+			bed.GetItemConversion("Flax");
+			Assert.Equal(before, handlers());
 		}
 
 		[Fact]

@@ -631,7 +631,8 @@ namespace SeedBed.Functions
 				{
 					// The harvest itself happens in RPC_Tap on the owner and, after
 					// m_harvestDelay, in DelayedTap. The skill steps below run on this peer at
-					// once.
+					// once, so the content is read here, before the tap clears it.
+					string tappedItem = GetContent();
 					m_nview.InvokeRPC("Tap");
 					if (Plugin._hasFarmingMod)
 					{
@@ -644,9 +645,9 @@ namespace SeedBed.Functions
 
 					if (Plugin._hasHerbalistMod)
 					{
-						// m_delayedTapItem is set only by RPC_Tap on this instance. An empty or
-						// unknown name yields no conversion and no herbalist experience.
-						ItemConversion? conversion = GetItemConversion(m_delayedTapItem);
+						// An empty or unknown name yields no conversion and no herbalist
+						// experience.
+						ItemConversion? conversion = GetItemConversion(tappedItem);
 						if (conversion != null && Plugin._herbalPlants.Contains(conversion.m_to.m_itemData.m_shared.m_name))
 						{
 							user.GetSkills().m_skillData.TryGetValue((Skills.SkillType)Mathf.Abs("Herbalist".GetStableHashCode()), out Skills.Skill herbalist);
