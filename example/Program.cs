@@ -51,8 +51,8 @@ namespace SeedBed.Example
 			GameObject pluginObject = new GameObject("BepInEx_Manager");
 			pluginObject.AddComponent<Plugin>();
 
-			bool Loaded(string addOn) => Chainloader.PluginInfos.ContainsKey(s_addOns[addOn]);
-			World.Start(Loaded("farming"), Loaded("cookingadditions"), Loaded("herbalist")).SetActive(true);
+			// The world holds the add-ons' items and skills when the plug-in found those add-ons loaded.
+			World.Start(Plugin._hasFarmingMod, Plugin._hasCookingAddMod, Plugin._hasHerbalistMod).SetActive(true);
 			s_player = World.Player;
 			Console.WriteLine($"SeedBed loaded. Commands: {Commands}");
 
