@@ -481,7 +481,7 @@ namespace SeedBed.Functions
 				// radius sphere. The yaw is a whole degree from 0 to 359, because the int overload
 				// of Random.Range excludes its maximum.
 				Vector3 droppos = transform.position + Vector3.up + UnityEngine.Random.insideUnitSphere * 0.3f;
-				Quaternion droprot = Quaternion.Euler(0.0f, (float)UnityEngine.Random.Range(0, 360), 0.0f);
+				Quaternion droprot = Quaternion.Euler(0.0f, UnityEngine.Random.Range(0, 360), 0.0f);
 				ItemDrop.OnCreateNew(Instantiate(item.gameObject, droppos, droprot));
 			}
 
