@@ -3596,7 +3596,7 @@ namespace SeedBed.Functions
 		/// <summary>
 		/// The match is on the prefab GameObject name, not the shared display name.
 		/// </summary>
-		public bool IsItemAllowed(string itemName) => m_conversion.Any(item => item.m_from.gameObject.name == itemName);
+		public bool IsItemAllowed(string itemName) => m_conversion.Any(conversion => conversion.m_from.gameObject.name == itemName);
 		
 		/// <summary>
 		/// Each source item is looked up by shared name, in m_conversion order. The first one found
@@ -3606,7 +3606,7 @@ namespace SeedBed.Functions
 		/// </summary>
 		public ItemDrop.ItemData? FindPlantableSeed(Inventory inventory)
 		{
-			return m_conversion.Select(item2 => inventory.GetItem(item2.m_from.m_itemData.m_shared.m_name)).Where(item => item != null).Where(item => item.m_stack >= Plugin._seedAmount.Value).FirstOrDefault();
+			return m_conversion.Select(conversion => inventory.GetItem(conversion.m_from.m_itemData.m_shared.m_name)).Where(item => item != null).Where(item => item.m_stack >= Plugin._seedAmount.Value).FirstOrDefault();
 		}
 
 		/// <summary>
@@ -3615,7 +3615,7 @@ namespace SeedBed.Functions
 		/// </summary>
 		public ItemConversion? GetItemConversion(string itemName)
 		{
-			return m_conversion.FirstOrDefault(item => item.m_from.gameObject.name == itemName);
+			return m_conversion.FirstOrDefault(conversion => conversion.m_from.gameObject.name == itemName);
 		}
 		
 		/// <summary>
